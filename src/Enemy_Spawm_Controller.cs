@@ -52,6 +52,33 @@ public partial class Enemy_Spawm_Controller : MonoBehaviour
 
         Set_UP_Level();
     }
+    void Set_UP_Level()
+    {
+        current_Level = PlayerPrefs.GetInt("LEVEL_CHOSE");
+        number_Melee_Enemy_Spawm = 4 + current_Level;
+        number_Gun_Enemy_Spawm = 1 + current_Level / 2;
+        gameCon.number_Compalete_Enemy_Spawm = number_Melee_Enemy_Spawm + number_Gun_Enemy_Spawm;
+
+        melee_Start_Enemy_Object = Add_Start_Enemy(meel_Enemy_Peafabs, number_Melee_Enemy_Spawm);
+        gun_Start_Enemy_Object = Add_Start_Enemy(gun_Enemy_Peafabs, number_Gun_Enemy_Spawm);
+        melee_Enemy_Control = new EnemyController[number_Melee_Enemy_Spawm];
+        gun_Enemy_Control = new Gun_Enemy_Controller[number_Gun_Enemy_Spawm];
+
+        Set_Resert_Enemy_Spawm();
+    }
+
+    // Object i is made from prefab i modulo the prefabs' count, out of sight and turned off.
+    GameObject[] Add_Start_Enemy(GameObject[] peafabs, int number)
+    {
+        GameObject[] start_Enemy_Object = new GameObject[number];
+        for (int i = 0; i < number; i++)
+        {
+            start_Enemy_Object[i] = Instantiate(peafabs[i % peafabs.Length], spawn_bot_Pos, Quaternion.identity) as GameObject;
+            start_Enemy_Object[i].SetActive(false);
+        }
+        return start_Enemy_Object;
+    }
+
     private void Update()
     {
         //bat dau gane enemy ra

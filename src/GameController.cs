@@ -434,8 +434,26 @@ public partial class GameController : MonoBehaviour {
 		}
 	}
 
+	//currentLevel from the level select
+	private void Set_UP_Level(){
+		currentLevel = PlayerPrefs.GetInt ("LEVEL_CHOSE");
+		gold_Per_Coin = 10 + currentLevel;
+		gem_Per_Pick_Up = 1;
+		bouns_Gold = 100 + 10 * currentLevel;
+		bouns_Gem = 2;
+	}
+
 	//load map
 	private void Load_Map(){
+		if (currentLevel % 4 == 0) {
+			map_1_Sprite_Render.sprite = map_1_Sprites;
+			return;
+		}
+		Sprite[][] map_Sprites = { map_2_Sprites, map_3_Sprites, map_4_Sprites };
+		for (int i = 0; i < map_GameObject.Length; i++) {
+			map_GameObject [i].SetActive (true);
+			map_Sprite_Render [i].sprite = map_Sprites [currentLevel % 4 - 1] [i];
+		}
 	}
 
 
@@ -812,6 +830,10 @@ public partial class GameController : MonoBehaviour {
 		enemy_Live.Remove(a);
 
 		number_Enemy_death++;
+		// The kill count goes up on every death, even when the death sound is skipped, and before
+		// the last stage's win saves it.
+		monter_Killed++;
+
 		// Every number_Compalete_Enemy_Spawm deaths move the game up one stage, and the counter
 		// goes back to 0. If that number is 0 or less, every death moves the stage up.
 		if (number_Enemy_death >= number_Compalete_Enemy_Spawm) {
@@ -819,9 +841,6 @@ public partial class GameController : MonoBehaviour {
 			next_Stage.Set_Next_Stage (current_State);
 			number_Enemy_death = 0;
 		}
-
-		// The kill count goes up on every death, even when the death sound is skipped.
-		monter_Killed++;
 
 		if (isEnemy_Death) {
 			return;
