@@ -83,8 +83,8 @@ public static class Program {
 		gameCon.pauseConvas = Add_Off<Canvas> ("Pause");
 		gameCon.gameoverCanvas = Add_Off<Canvas> ("Game Over");
 		gameCon.levelCompoleteCanvas = Add_Off<Canvas> ("Level Complete");
-		gameCon.gameover_Object = Add_Off<Canvas> ("Game Over Panel").gameObject;
-		gameCon.level_Conpokete_Object = Add_Off<Canvas> ("Level Complete Panel").gameObject;
+		gameCon.gameover_Object = new GameObject ("Game Over Panel");
+		gameCon.level_Conpokete_Object = new GameObject ("Level Complete Panel");
 		gameCon.gameover_Object.SetActive (false);
 		gameCon.level_Conpokete_Object.SetActive (false);
 
