@@ -52,6 +52,7 @@ public partial class Enemy_Spawm_Controller : MonoBehaviour
 
         Set_UP_Level();
     }
+
     void Set_UP_Level()
     {
         current_Level = PlayerPrefs.GetInt("LEVEL_CHOSE");
