@@ -28,26 +28,16 @@ public class Pet_Controller : MonoBehaviour {
 		health_Slider.maxValue = 100;
 		health_Slider.value = current_Health_Pet;
 
-		Show_Exp_Pet ();
+		PlayerController.Show_Exp (exp_Slider, level_Text, level_Pet, exp_Pet);
 	}
 
 	public void Add_Exp_Pet(){
-		exp_Pet++;
-		if (exp_Pet >= (level_Pet + 1) * 10) {
-			level_Pet++;
-			exp_Pet = 0;
-		}
-		Show_Exp_Pet ();
+		PlayerController.Add_Exp (ref level_Pet, ref exp_Pet);
+		PlayerController.Show_Exp (exp_Slider, level_Text, level_Pet, exp_Pet);
 	}
 
 	public void Save_Pet_Win_Or_Lost_Game(){
 		PlayerPrefs.SetInt ("PET_" + pet_Number + "_LV", level_Pet);
 		PlayerPrefs.SetInt ("PET_" + pet_Number + "_EXP", exp_Pet);
-	}
-
-	void Show_Exp_Pet(){
-		exp_Slider.maxValue = (level_Pet + 1) * 10;
-		exp_Slider.value = exp_Pet;
-		level_Text.text = "LV " + (level_Pet + 1);
 	}
 }

@@ -21,19 +21,28 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	public void Add_Exp_Player(){
-		exp_Player++;
-		if (exp_Player >= (level_Player + 1) * 10) {
-			level_Player++;
-			exp_Player = 0;
-		}
+		Add_Exp (ref level_Player, ref exp_Player);
 	}
 
 	public void Add_Slider_Win_Game(){
-		exp_Slider.maxValue = (level_Player + 1) * 10;
-		exp_Slider.value = exp_Player;
-		level_Text.text = "LV " + (level_Player + 1);
+		Show_Exp (exp_Slider, level_Text, level_Player, exp_Player);
 
 		PlayerPrefs.SetInt ("PLAYER_LV", level_Player);
 		PlayerPrefs.SetInt ("PLAYER_EXP", exp_Player);
+	}
+
+	//the player's rule, which the pets follow too: one point, and a level at (level + 1) * 10
+	public static void Add_Exp(ref int level, ref int exp){
+		exp++;
+		if (exp >= (level + 1) * 10) {
+			level++;
+			exp = 0;
+		}
+	}
+
+	public static void Show_Exp(Slider exp_Slider, Text level_Text, int level, int exp){
+		exp_Slider.maxValue = (level + 1) * 10;
+		exp_Slider.value = exp;
+		level_Text.text = "LV " + (level + 1);
 	}
 }
