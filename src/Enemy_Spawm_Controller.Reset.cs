@@ -3,7 +3,7 @@ using UnityEngine;
 public partial class Enemy_Spawm_Controller : MonoBehaviour {
     /// <summary>
     /// Appends to the current lists without clearing them, so calling twice duplicates entries;
-    /// counts above the start list sizes throw ArgumentOutOfRangeException.
+    /// counts above the start list sizes throw IndexOutOfRangeException.
     /// </summary>
     public void Set_Resert_Enemy_Spawm() {
         //สปาวน์ ฟีวแมน เริ่มต้น

@@ -107,7 +107,7 @@ public partial class Enemy_Spawm_Controller : MonoBehaviour
                         {
                             // Random.Range with int bounds excludes the maximum, so the index is
                             // always valid while the pool is not empty; an empty pool with quota
-                            // remaining would make line 82 throw.
+                            // remaining would make the list read below throw.
                             random_Melee_Enemy_Spawm = Random.Range(0, melee_Current_Enemy_Object.Count);
                             melee_Current_Enemy_Object[random_Melee_Enemy_Spawm].SetActive(true);
                             // The controller array is written at the pool index, which shrinks as
@@ -122,7 +122,7 @@ public partial class Enemy_Spawm_Controller : MonoBehaviour
                             melee_Enemy_Control[random_Melee_Enemy_Spawm].Add_Color_Start_Game(GameController.number_sortingLayer_Enemy);
                             // Removing the entry keeps each pooled object from being activated
                             // twice in one wave, so the pool shrinks by one per spawn; it must run
-                            // after lines 82-87, which still read it through the old index.
+                            // after the lines above, which still read it through the old index.
                             melee_Current_Enemy_Object.RemoveAt(random_Melee_Enemy_Spawm);
                             GameController.number_sortingLayer_Enemy++;
                             gameCon.enemy_Live_List_Number++;
