@@ -245,8 +245,7 @@ public partial class GameController : MonoBehaviour {
 			gold_Coin_Object [i] = Instantiate (gold_Coin_Peafabs, Vector3.one * 100, Quaternion.identity) as GameObject;
 		}
 
-		// The gem pool has 5 slots, and Spawn_Gem wraps its index at the same number, so the two
-		// must change together.
+		// The gem pool has 5 slots, and Spawn_Gem wraps its index at the pool's length.
 		gem_Object = new GameObject[5];
 		for (int i = 0; i < gem_Object.Length; i++) {
 			gem_Object [i] = Instantiate (gem_Peafabs, Vector3.one * 100, Quaternion.identity) as GameObject;
@@ -723,7 +722,7 @@ public partial class GameController : MonoBehaviour {
 		if (random_Spawn_Gem == 2) {
 			gem_Object [score_Spawn_Gem].transform.position = pos_Spawn_Gem;
 			score_Spawn_Gem++;
-			if (score_Spawn_Gem >= 5) {
+			if (score_Spawn_Gem >= gem_Object.Length) {
 				score_Spawn_Gem = 0;
 			}
 		}
@@ -779,7 +778,7 @@ public partial class GameController : MonoBehaviour {
 		if (random_Spawn_Coin == 2) {
 			gold_Coin_Object [score_Spawn_Coin].transform.position = pos_Spawn_Coin;
 			score_Spawn_Coin++;
-			if (score_Spawn_Coin >= 10) {
+			if (score_Spawn_Coin >= gold_Coin_Object.Length) {
 				score_Spawn_Coin = 0;
 			}
 		}
