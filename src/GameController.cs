@@ -823,10 +823,10 @@ public partial class GameController : MonoBehaviour {
 		}
 	}
 
-	public void Add_Death_Sound(GameObject a ) {
+	public void Add_Death_Sound(GameObject dead_Enemy) {
 
 		//xoa enemy list
-		enemy_Live.Remove(a);
+		enemy_Live.Remove(dead_Enemy);
 
 		number_Enemy_death++;
 		// The kill count goes up on every death, even when the death sound is skipped, and before
