@@ -74,7 +74,7 @@ public partial class Enemy_Spawm_Controller : MonoBehaviour
         GameObject[] start_Enemy_Object = new GameObject[number];
         for (int i = 0; i < number; i++)
         {
-            start_Enemy_Object[i] = Instantiate(peafabs[i % peafabs.Length], spawn_bot_Pos, Quaternion.identity) as GameObject;
+            start_Enemy_Object[i] = Instantiate(peafabs[i % peafabs.Length], spawn_bot_Pos, Quaternion.identity);
             start_Enemy_Object[i].SetActive(false);
         }
         return start_Enemy_Object;

@@ -242,13 +242,13 @@ public partial class GameController : MonoBehaviour {
 			// Ten coins are created once here and reused in rotation by Spawn_Gold_Coin;
 			// Vector3.one * 100 parks each one off screen at (100, 100, 100) until it is moved to
 			// a kill position.
-			gold_Coin_Object [i] = Instantiate (gold_Coin_Peafabs, Vector3.one * 100, Quaternion.identity) as GameObject;
+			gold_Coin_Object [i] = Instantiate (gold_Coin_Peafabs, Vector3.one * 100, Quaternion.identity);
 		}
 
 		// The gem pool has 5 slots, and Spawn_Gem wraps its index at the pool's length.
 		gem_Object = new GameObject[5];
 		for (int i = 0; i < gem_Object.Length; i++) {
-			gem_Object [i] = Instantiate (gem_Peafabs, Vector3.one * 100, Quaternion.identity) as GameObject;
+			gem_Object [i] = Instantiate (gem_Peafabs, Vector3.one * 100, Quaternion.identity);
 		}
 
 		monter_Killed = PlayerPrefs.GetInt ("MONTER_KILLED");
@@ -281,25 +281,25 @@ public partial class GameController : MonoBehaviour {
 			switch (pet_1_Score) {
 
 			case 1:
-				pet_1_Object = Instantiate (pet_peafabs [0], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+				pet_1_Object = Instantiate (pet_peafabs [0], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity);
 				add_Pet_Image [0].sprite = pet_Sprite_Icon [0];
 
 				break;
 
 			case 2:
-				pet_1_Object = Instantiate (pet_peafabs [1], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+				pet_1_Object = Instantiate (pet_peafabs [1], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity);
 				add_Pet_Image [0].sprite = pet_Sprite_Icon [1];
 
 				break;
 
 			case 3:
-				pet_1_Object = Instantiate (pet_peafabs [2], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+				pet_1_Object = Instantiate (pet_peafabs [2], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity);
 				add_Pet_Image [0].sprite = pet_Sprite_Icon [2];
 
 				break;
 
 			case 4:
-				pet_1_Object = Instantiate (pet_peafabs [3], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+				pet_1_Object = Instantiate (pet_peafabs [3], new Vector3 (player_target.transform.position.x + 2f, -2.9f, 0f), Quaternion.identity);
 				add_Pet_Image [0].sprite = pet_Sprite_Icon [3];
 
 				break;
@@ -324,25 +324,25 @@ public partial class GameController : MonoBehaviour {
 				switch (pet_2_Score) {
 
 				case 1:
-					pet_2_Object = Instantiate (pet_peafabs [0], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+					pet_2_Object = Instantiate (pet_peafabs [0], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity);
 					add_Pet_Image [1].sprite = pet_Sprite_Icon [0];
 
 					break;
 
 				case 2:
-					pet_2_Object = Instantiate (pet_peafabs [1], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+					pet_2_Object = Instantiate (pet_peafabs [1], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity);
 					add_Pet_Image [1].sprite = pet_Sprite_Icon [1];
 
 					break;
 
 				case 3:
-					pet_2_Object = Instantiate (pet_peafabs [2], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+					pet_2_Object = Instantiate (pet_peafabs [2], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity);
 					add_Pet_Image [1].sprite = pet_Sprite_Icon [2];
 
 					break;
 
 				case 4:
-					pet_2_Object = Instantiate (pet_peafabs [3], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity) as GameObject;
+					pet_2_Object = Instantiate (pet_peafabs [3], new Vector3 (player_target.transform.position.x - 2f, -2.9f, 0f), Quaternion.identity);
 					add_Pet_Image [1].sprite = pet_Sprite_Icon [3];
 
 					break;

@@ -6,8 +6,8 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation){
-			GameObject source = (GameObject)original;
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object{
+			GameObject source = original as GameObject;
 			GameObject copy = new GameObject (source.name + "(Clone)");
 			copy.tag = source.tag;
 			copy.activeSelf = source.activeSelf;
@@ -20,7 +20,7 @@ namespace UnityEngine {
 				component_Copy.gameObject = copy;
 				copy.components.Add (component_Copy);
 			}
-			return copy;
+			return copy as T;
 		}
 	}
 
