@@ -7,7 +7,7 @@ namespace UnityEngine {
 		public string name;
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object{
-			GameObject source = original as GameObject;
+			GameObject source = (GameObject)(Object)original;
 			GameObject copy = new GameObject (source.name + "(Clone)");
 			copy.tag = source.tag;
 			copy.activeSelf = source.activeSelf;
